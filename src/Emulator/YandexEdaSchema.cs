@@ -1,0 +1,9 @@
+namespace YandexEda.Emulator {
+    /// <summary>
+    /// Схема авторизации Яндекс Еды.
+    /// </summary>
+    internal enum YandexEdaSchema {
+        Order,
+        Nomenclature
+    }
+}
