@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Sm.Forms.Controls {
@@ -10,7 +11,8 @@ namespace Sm.Forms.Controls {
 
         private readonly TextBox _textBox = new TextBox { Dock = DockStyle.Fill };
 
-        private readonly Button _button = new Button { Dock = DockStyle.Right, Width = 30, Text = "..." };
+        // Мелкий шрифт: текст кнопки виден и когда форма сжимает поле по высоте
+        private readonly Button _button = new Button { Dock = DockStyle.Right, Width = 30, Text = "...", Font = new Font(FontFamily.GenericSansSerif, 6F) };
 
         #endregion
 
