@@ -5,9 +5,9 @@ using Xunit;
 
 namespace YandexEda.Emulator.Tests {
     /// <summary>
-    /// Правила, на которых стоят работы.
+    /// Правила классов, на которых стоят работы; окно им не нужно.
     /// </summary>
-    public class RuleTests : FormTest {
+    public class RuleTests {
         [Theory]
         [InlineData("http://127.0.0.1", 8080)]
         [InlineData("http://127.0.0.1:9000", 9000)]
@@ -25,7 +25,12 @@ namespace YandexEda.Emulator.Tests {
             }
             Assert.False(File.Exists(fileName));
         }
+    }
 
+    /// <summary>
+    /// Правила окна, на которых стоят работы.
+    /// </summary>
+    public class FormRuleTests : FormTest {
         [Fact]
         public void QueryWithoutTokenOfItsSchemeIsRefused() {
             this.Query("Выдача списка заведений партнера");
