@@ -26,7 +26,7 @@ namespace YandexEda.Emulator {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.lbIPAddress = new System.Windows.Forms.Label();
             this.tbIPAddress = new System.Windows.Forms.TextBox();
-            this.lbClienyId = new System.Windows.Forms.Label();
+            this.lbClientId = new System.Windows.Forms.Label();
             this.tbClientId = new System.Windows.Forms.TextBox();
             this.lbClientSecret = new System.Windows.Forms.Label();
             this.tbClientSecret = new System.Windows.Forms.TextBox();
@@ -61,14 +61,14 @@ namespace YandexEda.Emulator {
             this.tbIPAddress.Size = new System.Drawing.Size(176, 22);
             this.tbIPAddress.TabIndex = 1;
             // 
-            // lbClienyId
+            // lbClientId
             // 
-            this.lbClienyId.AutoSize = true;
-            this.lbClienyId.Location = new System.Drawing.Point(195, 10);
-            this.lbClienyId.Name = "lbClienyId";
-            this.lbClienyId.Size = new System.Drawing.Size(64, 17);
-            this.lbClienyId.TabIndex = 2;
-            this.lbClienyId.Text = "Client ID:";
+            this.lbClientId.AutoSize = true;
+            this.lbClientId.Location = new System.Drawing.Point(195, 10);
+            this.lbClientId.Name = "lbClientId";
+            this.lbClientId.Size = new System.Drawing.Size(64, 17);
+            this.lbClientId.TabIndex = 2;
+            this.lbClientId.Text = "Client ID:";
             // 
             // tbClientId
             // 
@@ -235,7 +235,7 @@ namespace YandexEda.Emulator {
             this.Controls.Add(this.tbClientSecret);
             this.Controls.Add(this.lbClientSecret);
             this.Controls.Add(this.tbClientId);
-            this.Controls.Add(this.lbClienyId);
+            this.Controls.Add(this.lbClientId);
             this.Controls.Add(this.tbIPAddress);
             this.Controls.Add(this.lbIPAddress);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -252,7 +252,7 @@ namespace YandexEda.Emulator {
 
         private System.Windows.Forms.Label lbIPAddress;
         private System.Windows.Forms.TextBox tbIPAddress;
-        private System.Windows.Forms.Label lbClienyId;
+        private System.Windows.Forms.Label lbClientId;
         private System.Windows.Forms.TextBox tbClientId;
         private System.Windows.Forms.Label lbClientSecret;
         private System.Windows.Forms.TextBox tbClientSecret;

@@ -8,14 +8,14 @@ namespace YandexEda.Emulator {
     internal class YandexCurlTransfer : CurlTransfer {
         #region Private fields
 
-        private string _accerssToken = string.Empty;
+        private string _accessToken = string.Empty;
 
         #endregion
 
         #region Construction
 
         public YandexCurlTransfer(string url, string accessToken) : base(url, 8080) {
-            this._accerssToken = accessToken ?? string.Empty;
+            this._accessToken = accessToken ?? string.Empty;
         }
 
         #endregion
@@ -57,10 +57,10 @@ namespace YandexEda.Emulator {
 
         private string AuthorizationHttpHeader {
             get {
-                if (string.IsNullOrEmpty(this._accerssToken)) {
+                if (string.IsNullOrEmpty(this._accessToken)) {
                     return string.Empty;
                 } else {
-                    return "-H \"Authorization: Bearer " + QuotedArgumentPart(this._accerssToken) + "\"";
+                    return "-H \"Authorization: Bearer " + QuotedArgumentPart(this._accessToken) + "\"";
                 }
             }
         }
