@@ -20,7 +20,7 @@ namespace YandexEda.Emulator {
 
         #endregion
 
-        #region MyRegion
+        #region Supporting methods
         static string ObjectIdToUrlPart(string id) {
             byte[] utf8String = Encoding.UTF8.GetBytes(id);
             string hexaString = SafeString.ToHexString(utf8String);
