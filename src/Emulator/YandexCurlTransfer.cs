@@ -22,9 +22,9 @@ namespace YandexEda.Emulator {
 
         #region Supporting methods
         static string ObjectIdToUrlPart(string id) {
-            byte[] utf8String = Encoding.UTF8.GetBytes(id);
-            string hexaString = SafeString.ToHexString(utf8String);
-            return hexaString.ToLowerInvariant();
+            byte[] utf8Bytes = Encoding.UTF8.GetBytes(id);
+            string hexString = SafeString.ToHexString(utf8Bytes);
+            return hexString.ToLowerInvariant();
         }
 
         static string QuotedArgumentPart(string value) {
