@@ -23,8 +23,7 @@ namespace YandexEda.Emulator {
         #region Supporting methods
         static string ObjectIdToUrlPart(string id) {
             byte[] utf8Bytes = Encoding.UTF8.GetBytes(id);
-            string hexString = SafeString.ToHexString(utf8Bytes);
-            return hexString.ToLowerInvariant();
+            return SafeString.ToHexString(utf8Bytes).ToLowerInvariant();
         }
 
         static string QuotedArgumentPart(string value) {
@@ -51,8 +50,7 @@ namespace YandexEda.Emulator {
                     break;
             }
 
-            string result = this.RunCurl("-H \"Content-Type: application/x-www-form-urlencoded\" -d \"@" + fileName + "\" " + url);
-            return result;
+            return this.RunCurl("-H \"Content-Type: application/x-www-form-urlencoded\" -d \"@" + fileName + "\" " + url);
         }
 
         private string AuthorizationHttpHeader {
@@ -69,52 +67,45 @@ namespace YandexEda.Emulator {
             string addr = @"/yandexeda/restaurants";
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();
             
-            string result = this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
         }
 
         public string QueryNomenclatureComposition(int location) {
             string addr = string.Format(CultureInfo.InvariantCulture, @"/yandexeda/v1/nomenclature/{0}/composition", location);
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();
 
-            string result = this.RunCurl(this.AuthorizationHttpHeader +  " -X GET " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader +  " -X GET " + url);
         }
 
         public string QueryNomenclatureAvailability(int location) {
             string addr = string.Format(CultureInfo.InvariantCulture, @"/yandexeda/v1/nomenclature/{0}/availability", location);
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();
 
-            string result = this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
         }
 
         public string PostOrderCreate(string fileName) {
             string addr = @"/yandexeda/order";
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();
-            string result = this.RunCurl(this.AuthorizationHttpHeader + " -H \"Content-Type: application/vnd.eats.order.v2+json\" -d \"@" + QuotedArgumentPart(fileName) + "\" " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader + " -H \"Content-Type: application/vnd.eats.order.v2+json\" -d \"@" + QuotedArgumentPart(fileName) + "\" " + url);
         }
 
         public string QueryOrder(string docOC) {
             string addr = @"/yandexeda/order/" + ObjectIdToUrlPart(docOC);
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();                        
-            string result = this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
         }
 
         public string DeleteOrder(string docOC) {
             string addr = @"/yandexeda/order/" + ObjectIdToUrlPart(docOC);
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();
-            string result = this.RunCurl(this.AuthorizationHttpHeader + " -X DELETE " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader + " -X DELETE " + url);
         }
 
         public string QueryOrderStatus(string docOC) {
             string addr = @"/yandexeda/order/" + ObjectIdToUrlPart(docOC) + "/status";
             string url = new UriBuilder(this.HostUri.Scheme, this.HostUri.Host, this.HostUri.Port, addr).ToString();
-            string result = this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
-            return result;
+            return this.RunCurl(this.AuthorizationHttpHeader + " -X GET " + url);
         }
 
         #endregion
