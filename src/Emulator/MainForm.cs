@@ -201,9 +201,7 @@ namespace YandexEda.Emulator {
                 // Пытаемся достать ключ доступа
                 this._accessToken = string.Empty;
                 try {
-                    JToken token = JToken.Parse(result);
-                    if (token is JObject) {
-                        JObject obj = (JObject)token;
+                    if (JToken.Parse(result) is JObject obj) {
                         this._accessToken = obj.Value<string>("access_token") ?? string.Empty;
                     }
                 } catch (Exception exc) {
