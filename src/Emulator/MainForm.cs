@@ -212,20 +212,17 @@ namespace YandexEda.Emulator {
 
         public void DoQueryRestaurants() {
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.QueryRestaurants();
-            this.ShowResult(result);
+            this.ShowResult(curl.QueryRestaurants());
         }
 
         public void DoQueryNomenclatureComposition() {
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.QueryNomenclatureComposition(Convert.ToInt32(this.nmLocation.Value));
-            this.ShowResult(result);
+            this.ShowResult(curl.QueryNomenclatureComposition(Convert.ToInt32(this.nmLocation.Value)));
         }
 
         public void DoQueryNomenclatureAvailability() {
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.QueryNomenclatureAvailability(Convert.ToInt32(this.nmLocation.Value));
-            this.ShowResult(result);
+            this.ShowResult(curl.QueryNomenclatureAvailability(Convert.ToInt32(this.nmLocation.Value)));
         }
 
         private void DoPostOrderCreate() {
@@ -234,8 +231,7 @@ namespace YandexEda.Emulator {
                 return;
             }
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.PostOrderCreate(this.bePostedFile.Text);
-            this.ShowResult(result);
+            this.ShowResult(curl.PostOrderCreate(this.bePostedFile.Text));
         }
 
         private void DoQueryOrder() {
@@ -244,8 +240,7 @@ namespace YandexEda.Emulator {
                 return;
             }
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.QueryOrder(this.tbDocOC.Text);
-            this.ShowResult(result);
+            this.ShowResult(curl.QueryOrder(this.tbDocOC.Text));
         }
 
         private void DoDeleteOrder() {
@@ -254,8 +249,7 @@ namespace YandexEda.Emulator {
                 return;
             }
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.DeleteOrder(this.tbDocOC.Text);
-            this.ShowResult(result);
+            this.ShowResult(curl.DeleteOrder(this.tbDocOC.Text));
         }
 
         private void DoQueryOrderStatus() {
@@ -264,8 +258,7 @@ namespace YandexEda.Emulator {
                 return;
             }
             var curl = new YandexCurlTransfer(_parameters.HttpAddress, this._accessToken);
-            string result = curl.QueryOrderStatus(this.tbDocOC.Text);
-            this.ShowResult(result);
+            this.ShowResult(curl.QueryOrderStatus(this.tbDocOC.Text));
         }
 
         #endregion
